@@ -10,13 +10,16 @@ namespace TotalExplorer
         static void Main(string[] args)
         {
             Console.CursorVisible = false;
-            Console.WindowWidth += 6;
-            Console.WindowHeight += 10;
+            if (OperatingSystem.IsWindows())
+            {
+                Console.WindowWidth += 6;
+                Console.WindowHeight += 10;
+            }
             Console.Title = "TotalExplorer";
             
 
-            Viewport vp1 = new Viewport(0, @"C:\", 7);
-            Viewport vp2 = new Viewport(1, @"C:\", 43);
+            Viewport vp1 = new Viewport(0, Path.GetPathRoot(Environment.CurrentDirectory), 7);
+            Viewport vp2 = new Viewport(1, Path.GetPathRoot(Environment.CurrentDirectory), 43);
 
             Console.BackgroundColor = ConsoleColor.DarkBlue;
             Console.Clear();

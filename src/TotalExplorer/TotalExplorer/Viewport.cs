@@ -178,7 +178,7 @@ namespace TotalExplorer
             }
 
             Console.SetCursorPosition(posun, Console.WindowHeight - 1);
-            Console.WriteLine("└───────────────────┴────┴─────────┘");
+            Console.Write("└───────────────────┴────┴─────────┘");
         }
         /// <summary>
         /// Sets <see cref="Global.cursorIndex"/> to max or min based on how
