@@ -42,7 +42,7 @@ namespace TotalExplorer
                     }
                     else if (cursor >= slozky.Count)
                     {
-                        System.Diagnostics.Process.Start(soubory[cursor - slozky.Count].FullName);
+                        System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(soubory[cursor - slozky.Count].FullName) { UseShellExecute = true });
                     }
                     cursor = -1;
                     Global.cursorIndex = -1;
