@@ -315,6 +315,11 @@ namespace TotalExplorer
                     index += 1;
                 else if (key == ConsoleKey.Enter)
                 {
+                    if (index == 1)
+                    {
+                        Console.WriteLine("Pro pokračování stiskněte mezerník");
+                        return;
+                    }
                     enter = true;
                 }
                 if (index > 1)
@@ -450,6 +455,11 @@ namespace TotalExplorer
                     index += 1;
                 else if (key == ConsoleKey.Enter)
                 {
+                    if (index == 1)
+                    {
+                        Console.WriteLine("Pro pokračování stiskněte mezerník");
+                        return;
+                    }
                     enter = true;
                 }
                 if (index > 1)
@@ -599,6 +609,11 @@ namespace TotalExplorer
                     index += 1;
                 else if (key == ConsoleKey.Enter)
                 {
+                    if (index == 1)
+                    {
+                        Console.WriteLine("Pro pokračování stiskněte mezerník");
+                        return;
+                    }
                     enter = true;
                 }
                 if (index > 1)
