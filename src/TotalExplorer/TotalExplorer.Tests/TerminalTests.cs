@@ -62,11 +62,20 @@ namespace TotalExplorer.Tests
         [Fact]
         public void EnterOpensFolderAndParentRowGoesUp()
         {
+            // "../" and 38 files are one row more than the 38 inside the frame: the last file shows by scrolling.
+            string mnoho = Path.Combine(strom, "mnoho");
+            Directory.CreateDirectory(mnoho);
+            for (int i = 10; i < 48; i++)
+                File.WriteAllText(Path.Combine(mnoho, i + ".txt"), "");
             Otevri(strom);
             Klavesy("Down", "Down", "Up", "Enter");
             CekejNa("jiny.txt");
             Klavesy("Enter");
             CekejNa("./zdroj");
+            Klavesy("Down", "Down", "Enter");
+            CekejNa("10.txt");
+            Klavesy(Enumerable.Repeat("Down", 38).ToArray());
+            CekejNa("47.txt");
         }
 
         [Fact]

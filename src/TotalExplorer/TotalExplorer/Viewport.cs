@@ -90,7 +90,7 @@ namespace TotalExplorer
             }
 
 
-            if (slozky.Count + soubory.Count - 1 < Console.WindowHeight)
+            if (slozky.Count + soubory.Count + 2 < Console.WindowHeight)
             {
 
                 
@@ -151,8 +151,8 @@ namespace TotalExplorer
                 }
 
                 int index = cursor + 1;
-                for (int i = index; i < (index + Console.WindowHeight < list.Count ? 
-                    index + Console.WindowHeight - 1 : list.Count); i++)
+                for (int i = index; i < (index + Console.WindowHeight - 2 < list.Count ? 
+                    index + Console.WindowHeight - 2 : list.Count); i++)
                 {
                     Console.SetCursorPosition(1 + posun, i - index + 1);
                     if (index == i)
