@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-// Viewport and the terminal tests share Global and the tmux server: one test at a time.
+// Viewport and the terminal tests share Global and the test folder: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace TotalExplorer.Tests

@@ -18,7 +18,7 @@ namespace TotalExplorer.Tests
         private readonly string zdroj;
         private readonly string cil;
         private readonly string otevreno = Path.Combine(Zaklad, "otevreno.txt");
-        private readonly string relace = "te" + Environment.ProcessId;
+        private readonly string relace = "totalexplorer-tests-" + Guid.NewGuid().ToString("N");
 
         public TerminalTests()
         {
@@ -48,7 +48,8 @@ namespace TotalExplorer.Tests
 
         public void Dispose()
         {
-            Tmux("kill-session", "-t", relace);
+            Tmux("kill-server");
+            File.Delete(Path.Combine(Path.GetTempPath(), relace));
         }
 
         [Fact]
@@ -240,10 +241,10 @@ namespace TotalExplorer.Tests
             }
         }
 
-        private static string Tmux(params string[] argumenty)
+        private string Tmux(params string[] argumenty)
         {
             ProcessStartInfo info = new ProcessStartInfo("tmux") { RedirectStandardOutput = true, RedirectStandardError = true };
-            foreach (string argument in new[] { "-u", "-f", "/dev/null", "-L", "totalexplorer-tests" }.Concat(argumenty))
+            foreach (string argument in new[] { "-u", "-f", "/dev/null", "-S", Path.Combine(Path.GetTempPath(), relace) }.Concat(argumenty))
                 info.ArgumentList.Add(argument);
             using Process tmux = Process.Start(info);
             string vystup = tmux.StandardOutput.ReadToEnd();
