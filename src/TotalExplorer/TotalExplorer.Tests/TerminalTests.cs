@@ -122,6 +122,7 @@ namespace TotalExplorer.Tests
         [Fact]
         public void MoveMovesFile()
         {
+            Directory.CreateDirectory(Path.Combine(cil, "prazdna", "vnitrni"));
             Priprav();
             Klavesy("Down", "Down", "m");
             CekejNa("Opravdu chcete přesunout soubor");
@@ -129,6 +130,15 @@ namespace TotalExplorer.Tests
             CekejNa("Soubor byl přesunut");
             Assert.True(File.Exists(Path.Combine(cil, "soubor.txt")));
             Assert.False(File.Exists(Path.Combine(zdroj, "soubor.txt")));
+
+            // Both panes in cil: a folder moved into the folder it is in is refused, not copied onto itself and deleted.
+            Klavesy("Space", "Up", "Enter", "Down", "Enter");
+            CekejNa("./prazdna", 2);
+            Klavesy("Down", "m");
+            CekejNa("Opravdu chcete");
+            Klavesy("Enter");
+            CekejNa("Adresář se nepodařilo přesunout");
+            Assert.True(Directory.Exists(Path.Combine(cil, "prazdna", "vnitrni")));
         }
 
         [Fact]

@@ -21,6 +21,11 @@ namespace TotalExplorer
                 throw new DirectoryNotFoundException("Slozka neexistuje");
             }
 
+            if (dir.FullName == Path.GetFullPath(target))
+            {
+                throw new IOException("Slozku nelze zkopirovat do ni same");
+            }
+
             if (!Directory.Exists(target))
             {
                 Directory.CreateDirectory(target);
