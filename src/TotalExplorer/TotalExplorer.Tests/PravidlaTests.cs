@@ -25,7 +25,7 @@ namespace TotalExplorer.Tests
             Directory.CreateDirectory(Path.Combine(slozka, "a"));
             Directory.CreateDirectory(Path.Combine(slozka, "b"));
             File.WriteAllText(Path.Combine(slozka, "c.txt"), "c");
-            Global.usingIdViewpower = 0;
+            Global.usingIdViewport = 0;
             Global.enter = false;
 
             Global.cursorIndex = 10;

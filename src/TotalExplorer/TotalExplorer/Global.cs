@@ -5,7 +5,7 @@ namespace TotalExplorer
 
         public static int cursorIndex = -1;
         public static bool enter = false;
-        public static int usingIdViewpower = 0;
+        public static int usingIdViewport = 0;
         public static bool drawHelp = false;
         public static bool copy = false;
         public static bool selectDrive = false;

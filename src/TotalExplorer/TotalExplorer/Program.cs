@@ -63,7 +63,7 @@ namespace TotalExplorer
 
                     if (Global.selectedDisc != null)
                     {
-                        if (Global.usingIdViewpower == 0)
+                        if (Global.usingIdViewport == 0)
                             vp1.aktualniSlozka = new DirectoryInfo(Global.selectedDisc);
                         else
                             vp2.aktualniSlozka = new DirectoryInfo(Global.selectedDisc);
@@ -105,7 +105,7 @@ namespace TotalExplorer
                 Global.enter = true;
             else if (key == ConsoleKey.Tab)
             {
-                Global.usingIdViewpower = Global.usingIdViewpower != 0 ? 0 : 1;
+                Global.usingIdViewport = Global.usingIdViewport != 0 ? 0 : 1;
                 Global.cursorIndex = -1;
             }
             else if (key == ConsoleKey.F1)
@@ -153,7 +153,7 @@ namespace TotalExplorer
             while (true)
             {
                 Console.Clear();
-                Console.WriteLine("Vyberte disk pro aktuální okno (" + (Global.usingIdViewpower + 1) + "):");
+                Console.WriteLine("Vyberte disk pro aktuální okno (" + (Global.usingIdViewport + 1) + "):");
                 for (int i = 0; i < drives.Length; i++)
                 {
                     if (i == index)
@@ -198,7 +198,7 @@ namespace TotalExplorer
                     Console.WriteLine("Pro pokračování stiskněte mezerník");
                     return;
                 }
-                else if (Global.usingIdViewpower == 0)
+                else if (Global.usingIdViewport == 0)
                 {
 
                     if (Global.cursorIndex > -1 && Global.cursorIndex < vp1.slozky.Count)
@@ -349,7 +349,7 @@ namespace TotalExplorer
                     Console.WriteLine("Pro pokračování stiskněte mezerník");
                     return;
                 }
-                if (Global.usingIdViewpower == 0)
+                if (Global.usingIdViewport == 0)
                 {
 
                     if (Global.cursorIndex > -1 && Global.cursorIndex < vp1.slozky.Count)
@@ -487,7 +487,7 @@ namespace TotalExplorer
                     Console.WriteLine("Pro pokračování stiskněte mezerník");
                     return;
                 }
-                else if (Global.usingIdViewpower == 0)
+                else if (Global.usingIdViewport == 0)
                 {
 
                     if (Global.cursorIndex > -1 && Global.cursorIndex < vp1.slozky.Count)

@@ -28,7 +28,7 @@ namespace TotalExplorer
         public void Update()
         {
             cursor = Global.cursorIndex;
-            if (Global.usingIdViewpower == id)
+            if (Global.usingIdViewport == id)
                 if (Global.enter)
                 {
                     if (cursor == -1 && Directory.GetParent(aktualniSlozka.FullName) != null)
@@ -68,7 +68,7 @@ namespace TotalExplorer
         /// </summary>
         public void Draw()
         {
-            if (Global.usingIdViewpower != id)
+            if (Global.usingIdViewport != id)
                 cursor = -1;
             Console.SetCursorPosition(posun, 0);
             Console.WriteLine("┌───────────────────┬────┬─────────┐");
@@ -186,7 +186,7 @@ namespace TotalExplorer
         /// </summary>
         public void CheckCursorIndex()
         {
-            if (Global.usingIdViewpower == id)
+            if (Global.usingIdViewport == id)
             {
                 if (cursor < -1)
                     cursor = -1;
