@@ -228,8 +228,7 @@ namespace TotalExplorer
             }
             // Adjust the format string to your preferences. For example "{0:0.#}{1}" would
             // show a single decimal place, and no space.
-            string result = String.Format("{0:0.##} {1}", len, sizes[order]);
-            return result;
+            return String.Format("{0:0.##} {1}", len, sizes[order]);
         }
     }
 }
